@@ -1,6 +1,6 @@
 /*
  * A fixed modal-style dialog that drives an IWorker and mirrors its progress. The constructor
- * subscribes to the worker's events and then starts it. Events arriving from the worker thread are
+ * subscribes to the worker's events, and the worker starts once the dialog is shown. Events arriving from the worker thread are
  * passed to the form's thread with Invoke. Completion sets DialogResult to OK and closes the
  * dialog; the Abort button unsubscribes, stops the worker and closes with Cancel.
  */
@@ -39,9 +39,6 @@ namespace AViD
             // Subscribing before Work ensures no early Progress or Complete event is missed.
             m_worker.Progress += ProgressBar_Progress;
             m_worker.Complete += ProgressBar_Complete;
-
-            // The build is already running by the time the constructor returns.
-            m_worker.Work();
         }
 
         #endregion
@@ -49,6 +46,16 @@ namespace AViD
         #region Methods
 
         #region Event Handlers
+
+        /// <summary>
+        /// Starts the worker once the dialog is shown, so its events reach a dialog that exists.
+        /// </summary>
+        /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            m_worker.Work();
+        }
 
         /// <summary>
         /// Handles the Click event of the btnAbort control.
