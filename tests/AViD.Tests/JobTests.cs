@@ -122,7 +122,7 @@ namespace AViD.Tests
                 Assert.EndsWith("[" + Path.GetFileName(strFile) + "]", avid.Text);
             });
             WithForm(avid => {
-                avid.Open(strFile);
+                Call(avid, "AViD_DragDrop", avid, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { strFile }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Figure[] figures = Figure.GetAllFigures(Model(avid).Figure, false);
                 Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), figures[1].Material.Diffuse.ToArgb());
                 Assert.False(figures[2].RenderFigure);

@@ -40,7 +40,6 @@ namespace Microsoft.DirectX.Direct3D
         public Device(int adapter, DeviceType deviceType, Control renderWindow, CreateFlags behaviorFlags, params PresentParameters[] presentationParameters)
         {
             m_renderWindow = renderWindow;
-            Material = new Material();
             Apply(presentationParameters);
         }
 
@@ -173,7 +172,7 @@ namespace Microsoft.DirectX.Direct3D
                 throw new NotSupportedException("Only line lists are drawn.");
             }
             Matrix wvp = m_transforms.World * m_transforms.View * m_transforms.Projection;
-            int litColor = m_renderStates.Lighting ? UnlitMaterialColor() : 0;
+            int litColor = m_renderStates.Lighting ? MaterialBaseColor() : 0;
             for (int i = 0; i < primitiveCount; i++)
             {
                 CustomVertex.PositionColored a = vertexStreamZeroData[2 * i], b = vertexStreamZeroData[2 * i + 1];
@@ -298,7 +297,8 @@ namespace Microsoft.DirectX.Direct3D
             return true;
         }
 
-        private int UnlitMaterialColor()
+        /// <summary>The material's emissive plus ambient colour under the ambient light.</summary>
+        private int MaterialBaseColor()
         {
             Material material = Material;
             Color ambientLight = m_renderStates.Ambient;

@@ -165,8 +165,9 @@ namespace Microsoft.DirectX.Direct3D
 
         /// <summary>
         /// Draws the triangles with the current transforms, material, render states and first
-        /// light. They go to the device whose scene is open on this thread (figures share meshes
-        /// between devices), else to the device the mesh was made with.
+        /// light (with lighting off, the mesh has no vertex colours and is drawn white). They go to
+        /// the device whose scene is open on this thread (figures share meshes between devices),
+        /// else to the device the mesh was made with.
         /// </summary>
         public void DrawSubset(int attributeId)
         {
