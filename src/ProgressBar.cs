@@ -1,8 +1,9 @@
 /*
  * A fixed modal-style dialog that drives an IWorker and mirrors its progress. The constructor
- * subscribes to the worker's events, and the worker starts once the dialog is shown. Events arriving from the worker thread are
- * passed to the form's thread with Invoke. Completion sets DialogResult to OK and closes the
- * dialog; the Abort button unsubscribes, stops the worker and closes with Cancel.
+ * subscribes to the worker's events, and the worker starts once the dialog is shown. Events
+ * arriving from the worker thread are passed to the form's thread with Invoke. Completion sets
+ * DialogResult to OK and closes the dialog; the Abort button unsubscribes, stops the worker and
+ * closes with Cancel.
  */
 using System;
 using System.Windows.Forms;

@@ -276,10 +276,10 @@ namespace AViD.Tests
                 Assert.True(Get<ToolStripMenuItem>(avid, "tsmiHideBranch").Enabled);
 
                 Ball ball = Model(avid).Figure.Children[0].Children.OfType<Ball>().First();
-                typeof(AViD).GetField("m_SelectedFigureForContextMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(avid, ball);
+                Set(avid, "m_SelectedFigureForContextMenu", ball);
                 Get<ToolStripMenuItem>(avid, "tsmiHideBranch").PerformClick();
                 Assert.False(ball.Parent.RenderFigure);
-                typeof(AViD).GetField("m_SelectedFigureForContextMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(avid, Model(avid).Figure);
+                Set(avid, "m_SelectedFigureForContextMenu", Model(avid).Figure);
                 Get<ToolStripMenuItem>(avid, "tsmiRevealAllBranches").PerformClick();
                 Assert.True(ball.Parent.RenderFigure);
             });

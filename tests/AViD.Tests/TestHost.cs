@@ -59,6 +59,11 @@ namespace AViD.Tests
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+        }
+
         public static object Call(object target, string name, params object[] args)
         {
             try {

@@ -172,7 +172,9 @@ namespace Microsoft.DirectX.Direct3D
                 throw new NotSupportedException("Only line lists are drawn.");
             }
             Matrix wvp = m_transforms.World * m_transforms.View * m_transforms.Projection;
-            int litColor = m_renderStates.Lighting ? MaterialBaseColor() : 0;
+            float baseR, baseG, baseB;
+            MaterialBase(out baseR, out baseG, out baseB);
+            int litColor = ToArgb(baseR, baseG, baseB);
             for (int i = 0; i < primitiveCount; i++)
             {
                 CustomVertex.PositionColored a = vertexStreamZeroData[2 * i], b = vertexStreamZeroData[2 * i + 1];
@@ -223,16 +225,13 @@ namespace Microsoft.DirectX.Direct3D
 
             // Colour = emissive + ambient x ambient light + diffuse x light x max(0, N . -L).
             Material material = Material;
-            Color ambientLight = m_renderStates.Ambient;
             bool lighting = m_renderStates.Lighting;
             Light light = m_lights[0];
             bool diffuseLit = lighting && light.Enabled;
             float baseR = 255f, baseG = 255f, baseB = 255f, diffR = 0f, diffG = 0f, diffB = 0f;
             if (lighting)
             {
-                baseR = material.Emissive.R + material.Ambient.R * ambientLight.R / 255f;
-                baseG = material.Emissive.G + material.Ambient.G * ambientLight.G / 255f;
-                baseB = material.Emissive.B + material.Ambient.B * ambientLight.B / 255f;
+                MaterialBase(out baseR, out baseG, out baseB);
             }
             Vector3 toLight = Vector3.Empty;
             if (diffuseLit)
@@ -297,15 +296,14 @@ namespace Microsoft.DirectX.Direct3D
             return true;
         }
 
-        /// <summary>The material's emissive plus ambient colour under the ambient light.</summary>
-        private int MaterialBaseColor()
+        /// <summary>The material's emissive plus ambient colour under the ambient light, unclamped.</summary>
+        private void MaterialBase(out float r, out float g, out float b)
         {
             Material material = Material;
             Color ambientLight = m_renderStates.Ambient;
-            return ToArgb(
-                material.Emissive.R + material.Ambient.R * ambientLight.R / 255f,
-                material.Emissive.G + material.Ambient.G * ambientLight.G / 255f,
-                material.Emissive.B + material.Ambient.B * ambientLight.B / 255f);
+            r = material.Emissive.R + material.Ambient.R * ambientLight.R / 255f;
+            g = material.Emissive.G + material.Ambient.G * ambientLight.G / 255f;
+            b = material.Emissive.B + material.Ambient.B * ambientLight.B / 255f;
         }
 
         private static int ToArgb(float r, float g, float b)
