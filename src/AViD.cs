@@ -1352,6 +1352,7 @@ namespace AViD
 			this.SizeChanged += new System.EventHandler(this.Device_Resizing);
 			this.DragDrop += new System.Windows.Forms.DragEventHandler(this.AViD_DragDrop);
 			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.AViD_DragEnter);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Dendrimer_KeyDown);
 			this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Dendrimer_KeyPress);
 			this.gbRotation.ResumeLayout(false);
 			this.gbRotation.PerformLayout();
@@ -1503,6 +1504,22 @@ namespace AViD
                 if (strFileNames != null && strFileNames.Length > 0 && _HasValidFileExtension(strFileNames[0])) {
                     this.Open(strFileNames[0]);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs the usable menu item whose shortcut keys were pressed.
+        /// </summary>
+        /// <param name="sender">The object that raised the event.</param>
+        /// <param name="e">The arguments associated with the event.</param>
+        private void Dendrimer_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Under Mono, the Application.DoEvents loop in Program.Main never turns ShortcutKeys into
+            // a Click, so the form does it. Under .NET the shortcut is taken before KeyDown is raised.
+            ToolStripMenuItem tsmiShortcut = _FindShortcutItem(this.menuStrip.Items, e.KeyData);
+            if (tsmiShortcut != null) {
+                e.Handled = true;
+                tsmiShortcut.PerformClick();
             }
         }
 
@@ -1770,6 +1787,9 @@ namespace AViD
             // Show the print dialog
             this.printDocument.DefaultPageSettings.Landscape = true;
             if (this.printDialog.ShowDialog(this) == DialogResult.OK) {
+                // Under Mono, the preview and the print dialog leave their own controllers on the document, so
+                // Print could draw into a preview and a later preview could print. A standard one prints.
+                this.printDocument.PrintController = new StandardPrintController();
                 this.printDocument.Print();
             }
         }
@@ -2980,6 +3000,26 @@ namespace AViD
                 this.dgvFigureTable.SelectionChanged += this.dgvFigureTable_SelectionChanged;
                 this.dgvFigureTable_SelectionChanged(dgvFigureTable, EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// Finds the enabled menu item, in enabled menus, whose shortcut keys are the given keys.
+        /// </summary>
+        /// <param name="items">The menu items to search, with their drop down items.</param>
+        /// <param name="keys">The pressed keys with their modifiers.</param>
+        /// <returns>The menu item, or null if none is found.</returns>
+        private ToolStripMenuItem _FindShortcutItem(ToolStripItemCollection items, Keys keys)
+        {
+            foreach (ToolStripItem item in items) {
+                ToolStripMenuItem tsmiItem = item as ToolStripMenuItem;
+                if ((tsmiItem != null) && tsmiItem.Enabled) {
+                    ToolStripMenuItem tsmiFound = (tsmiItem.ShortcutKeys == keys) ? tsmiItem : _FindShortcutItem(tsmiItem.DropDownItems, keys);
+                    if (tsmiFound != null) {
+                        return tsmiFound;
+                    }
+                }
+            }
+            return null;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -91,6 +92,25 @@ namespace AViD.Tests
                 Vector3 vecBefore = camera.Position;
                 for (int i = 0; i < 5; i++) { System.Threading.Thread.Sleep(10); avid.Render(); }
                 Assert.NotEqual(vecBefore, camera.Position);
+            });
+        }
+
+        [Fact]
+        public void ShortcutKeys_RunTheirMenuItemOnlyWhenItCanBeUsed()
+        {
+            WithForm(avid => {
+                KeyEventArgs args = new KeyEventArgs(Keys.Insert);
+                Call(avid, "OnKeyDown", args);
+                Assert.False(args.Handled);
+
+                Build(avid, "rbTetrahedral", 3);
+                Render(avid);
+                Camera camera = Get<Camera>(avid, "m_CurrentCamera");
+                float fltDistance = camera.Position.Length();
+                args = new KeyEventArgs(Keys.Insert);
+                Call(avid, "OnKeyDown", args);
+                Assert.True(args.Handled);
+                Assert.Equal(fltDistance * 0.95f, camera.Position.Length(), 3);
             });
         }
 
@@ -206,6 +226,28 @@ namespace AViD.Tests
                 using (Bitmap page = new Bitmap(pages[0].Image)) {
                     Assert.Equal(Color.Black.ToArgb(), page.GetPixel(10, 10).ToArgb());
                 }
+            });
+        }
+
+        [Fact]
+        public void Print_AfterAPreviewSendsThePageToThePrinter()
+        {
+            WithForm(avid => {
+                Build(avid, "rbLinear", 1);
+                PrintDocument document = Get<PrintDocument>(avid, "printDocument");
+                PrintPreviewDialog preview = Get<PrintPreviewDialog>(avid, "printPreviewDialog");
+                List<bool> previewed = new List<bool>();
+                document.PrintPage += (sender, e) => previewed.Add(document.PrintController.IsPreview);
+                document.EndPrint += (sender, e) => avid.BeginInvoke(new Action(preview.Close));
+                EventHandler pressOk = (sender, e) => {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form != avid && form.AcceptButton != null);
+                    if (dialog != null) { dialog.AcceptButton.PerformClick(); }
+                };
+                Application.Idle += pressOk;
+                Get<ToolStripMenuItem>(avid, "tsmiPrintPreview").PerformClick();
+                Get<ToolStripMenuItem>(avid, "tsmiPrint").PerformClick();
+                Application.Idle -= pressOk;
+                Assert.Equal(new[] { true, false }, previewed);
             });
         }
 
