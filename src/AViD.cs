@@ -1649,7 +1649,6 @@ namespace AViD
             } else {
                 this.tsmiZoomOut_Click(sender, EventArgs.Empty);
             }
-            m_CurrentCamera.Zoom((e.Delta > 0) ? 0.95f : 1.05f);
         }
 
         /// <summary>
@@ -2244,7 +2243,7 @@ namespace AViD
         /// <returns>The bitmap image of the scene</returns>
         public Bitmap GetScreenShot(bool blnShowSelectedFigures, bool blnForceRender)
         {
-            if (blnShowSelectedFigures) {
+            if (!blnShowSelectedFigures) {
                 // Only the emissive glow is cleared. The selected list is kept, so flashing
                 // resumes on the next render.
                 _ClearSelectedFigures(false);
@@ -2687,6 +2686,12 @@ namespace AViD
         /// <returns>Boolean result from searching for a figure</returns>
         private bool _GetFigureFromPoint(Point pntLocation, out Figure figure)
         {
+            // Before a dendrimer is built or loaded there is nothing to pick.
+            if (m_Dendrimer.Figure == null) {
+                figure = null;
+                return false;
+            }
+
             // Calculate the ray direction to determine which figure the user clicked
             _ConvertMouseCoordinatesToPickRay(pntLocation, out Vector3 vecNear, out Vector3 vecDirection);
             return m_Dendrimer.Figure.FindFigure(vecNear, vecDirection, out figure);
@@ -2733,6 +2738,12 @@ namespace AViD
             // This isn't fool-proof, the user can select points to the 
             // right and above instead to make the rectangle invalid.
             ConvertPointsToTopLeftBottomRight(pntTopLeft, pntBottomRight, out pntTopLeft, out pntBottomRight);
+
+            // Before a dendrimer is built or loaded there is nothing to pick.
+            if (m_Dendrimer.Figure == null) {
+                figures = new Figure[0];
+                return false;
+            }
 
             // It takes a screenshot of the selection area, and 
             // groups each figure based on its color.  In this way, it only need to check the area
@@ -2871,6 +2882,7 @@ namespace AViD
 
 		private void _BindDataTableFromFigure()
 		{
+			DataTable dtOld = m_dtFigures;
 			m_dtFigures = new DataTable();
 			DataColumn dataColumn = m_dtFigures.Columns.Add(AViD.COLUMN_GENERATION, typeof(int));
 			DataColumn column = m_dtFigures.Columns.Add(AViD.COLUMN_TYPE, typeof(string));
@@ -2890,6 +2902,12 @@ namespace AViD
 			dgvFigureTable.DataSource = m_dtFigures.DefaultView;
 			// Rows are sorted by generation after binding, so the root generation comes first.
 			dgvFigureTable.Sort(dcGeneration, System.ComponentModel.ListSortDirection.Ascending);
+			// The old table's swatches are released once the grid shows the new table.
+			if (dtOld != null) {
+				foreach (DataRow row in dtOld.Rows) {
+					((Bitmap)row[AViD.COLUMN_COLOR]).Dispose();
+				}
+			}
 		}
 
         /// <summary>
@@ -3104,9 +3122,8 @@ namespace AViD
         /// <returns>Returns whether the user wants to continue, and skip the save process </returns>
         private bool _ApproveDataLoss()
         {
-            // No prompt appears when there are no changes or the model has never been saved to a
-            // file.
-            return (!this.HasChanges || string.IsNullOrEmpty(this.FileName) || MessageBox.Show("Do you want to abandon your changes?", "Unsaved Changes", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes);
+            // No prompt appears when there are no changes; an unsaved new model asks as well.
+            return (!this.HasChanges || MessageBox.Show("Do you want to abandon your changes?", "Unsaved Changes", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes);
         }
 
         /// <summary>

@@ -2,10 +2,10 @@
  * Renders one full turn of the scene into a looping animated GIF on a background thread. Work
  * starts a thread that runs _Build. For each frame, _Build turns the shared Camera by an equal
  * slice of a circle, takes a screenshot from the form on the form's own thread, adds it to the
- * encoder and raises Progress. Abort sets a flag that the loop checks between frames and then
- * waits for the thread. One lock object guards the abort flag, the thread reference, the stored
- * exception, the event switch and the handler list. Complete is raised on the worker thread
- * whether the build finishes, aborts or fails.
+ * encoder and raises Progress. Abort sets a flag that the loop checks between frames and, off
+ * the form's thread, waits for the thread. One lock object guards the abort flag, the thread
+ * reference, the stored exception, the event switch and the handler list. Complete is raised on
+ * the worker thread whether the build finishes, aborts or fails.
  */
 using System;
 using System.Drawing;
@@ -220,14 +220,19 @@ namespace AViD
                 // The thread is read once through the locked property, so the join works on a
                 // single reference.
                 System.Threading.Thread thd = Thread;
-                if (thd != null)
+                // On the form's thread the worker may be waiting for that thread to take a
+                // screenshot, so the join is left out there and the worker stops after its frame.
+                if (thd != null && m_formAViD.InvokeRequired)
                 {
-                    // Waits on the calling thread for at most DEFAULT_JOIN_TIME, 5000 ms; the
-                    // reference below is cleared either way.
+                    // Waits on the calling thread for at most DEFAULT_JOIN_TIME, 5000 ms.
                     thd.Join(DEFAULT_JOIN_TIME);
                 }
 
-                Thread = null;
+                // The reference is kept while the thread still runs, so IsWorking reports it.
+                if (thd == null || !thd.IsAlive)
+                {
+                    Thread = null;
+                }
             }
         }
 
@@ -240,15 +245,17 @@ namespace AViD
             // AbortBuild calls re-enter, so two callers cannot both pass the check.
             lock (m_objThreadLock)
             {
-                // A running build that has not been told to abort makes this throw. Otherwise the
-                // flag is cleared and a new thread is started.
-                if (IsWorking && !AbortBuild)
+                // A running build, even one that has been told to abort, makes this throw.
+                // Otherwise the flag is cleared and a new thread is started.
+                if (IsWorking)
                 {
                     throw new ArgumentException("Existing thread still exists, thus the build was aborted.");
                 }
                 else
                 {
                     AbortBuild = false;
+                    // An error from an earlier build on this instance is cleared.
+                    Exception = null;
                     m_Thread = new System.Threading.Thread(_Build);
                     m_Thread.Start();
                 }

@@ -199,8 +199,8 @@ namespace AViD
 
 			XmlElement xmlElem;
 
-			// Element lookup by local name only, so the root's own namespace applies.
-			xmlElem = xmlNode[_XML_FIGURE];
+			// Elements are looked up by local name and namespace, so a prefixed file reads the same.
+			xmlElem = xmlNode[_XML_FIGURE, XML_NAMESPACE];
 			xmlChild = xmlElem;
 			if( xmlElem != null && xmlChild.FirstChild != null )
 			{
@@ -212,7 +212,7 @@ namespace AViD
 				throw new FormatException( "The dendrimer xml does not specify a valid Figure." );
 			}
 
-			xmlElem = xmlNode[_XML_DIMENSION];
+			xmlElem = xmlNode[_XML_DIMENSION, XML_NAMESPACE];
 			xmlChild = xmlElem;
 			// IsDefined is case-sensitive while Parse ignores case, so only exact member names
 			// such as "ThreeDimensional" are accepted.
@@ -225,7 +225,7 @@ namespace AViD
 				throw new FormatException( "The dendrimer xml does not specify a valid Dimension." );
 			}
 
-			xmlElem = xmlNode[_XML_BACKGROUND_COLOR];
+			xmlElem = xmlNode[_XML_BACKGROUND_COLOR, XML_NAMESPACE];
 			xmlChild = xmlElem;
 			Color backgroundColor;
 			if( xmlElem != null && Utility.LoadColorFromHex( xmlChild.InnerText, out backgroundColor ) )

@@ -205,12 +205,15 @@ namespace AViD
 					Thread thread = Thread;
 					if( thread != null )
 					{
-						// Waits at most five seconds. The reference is cleared even if the thread
-						// is still running, so IsWorking reports false from then on.
+						// Waits at most five seconds.
 						thread.Join( _DEFAULT_JOIN_TIME );
 					}//if
 
-					Thread = null;
+					// The reference is kept while the thread still runs, so IsWorking reports it.
+					if( thread == null || !thread.IsAlive )
+					{
+						Thread = null;
+					}//if
 				}//if
 			}//Abort
 
@@ -218,9 +221,9 @@ namespace AViD
 			{
 				lock( m_objThreadLock )
 				{
-					// A new build may start while a previous one is still winding down after an
-					// abort. The old thread sees the reset flag only if it has not checked it yet.
-					if( IsWorking && !AbortBuild )
+					// A previous thread that is still winding down after an abort makes this throw
+					// too, so it cannot see the reset flag and run on beside the new one.
+					if( IsWorking )
 					{
 						throw new ArgumentException( "Existing thread still exists, thus the build was aborted." );
 					}//if
@@ -228,6 +231,8 @@ namespace AViD
 					// Must be reset before the thread starts, or _Build would stop at its first
 					// check.
 					AbortBuild = false;
+					// An error from an earlier build on this builder is cleared.
+					Exception = null;
 
 					m_Thread = new Thread( new ThreadStart( _Build ) );
 					m_Thread.Start();

@@ -136,7 +136,7 @@ namespace AViD
             Figure figure;
             // The element name picks the concrete type, and that type's Load reads its own data
             // from the node; the shared attributes and the children are handled below.
-            switch (xmlNode.Name)
+            switch (xmlNode.LocalName)
             {
                 case "Ball":
                     figure = Ball.Load(device, xmlNode);

@@ -114,12 +114,29 @@ namespace AViD.Tests
             });
         }
 
+        /// <summary>
+        /// Clicks the named button of the next message box that the action shows.
+        /// </summary>
+        private static void Answer(string strButton, Action action)
+        {
+            EventHandler answer = (sender, e) => {
+                Button button = Application.OpenForms.Cast<Form>().Where(form => !(form is AViD)).SelectMany(form => form.Controls.OfType<Button>())
+                    .FirstOrDefault(b => b.Text.Replace("&", string.Empty) == strButton);
+                if (button != null) { button.PerformClick(); }
+            };
+            Application.Idle += answer;
+            action();
+            Application.Idle -= answer;
+        }
+
         [Fact]
-        public void New_ClearsTheModel()
+        public void New_AsksBeforeDroppingAnUnsavedModelAndClearsIt()
         {
             WithForm(avid => {
                 Build(avid, "rbLinear", 1);
-                Get<ToolStripMenuItem>(avid, "tsmiNew").PerformClick();
+                Answer("No", () => Get<ToolStripMenuItem>(avid, "tsmiNew").PerformClick());
+                Assert.NotNull(Model(avid).Figure);
+                Answer("Yes", () => Get<ToolStripMenuItem>(avid, "tsmiNew").PerformClick());
                 Assert.Null(Model(avid).Figure);
                 Assert.Contains("Untitled2", avid.Text);
             });
@@ -154,14 +171,20 @@ namespace AViD.Tests
         }
 
         [Fact]
-        public void Open_RejectsAForeignOrDamagedFile()
+        public void Open_ReadsAPrefixedFileAndRejectsAForeignOrDamagedOne()
         {
+            string strPrefixed = TempFile(".dmr");
+            File.WriteAllText(strPrefixed, "<av:Dendrimer xmlns:av=\"AViD 1.0\"><av:Figure><av:Ball Radius=\"2\"><av:Stick Direction=\"1,0,0\" Length=\"5\" /></av:Ball></av:Figure><av:Dimension>TwoDimensional</av:Dimension><av:BackgroundColor>ff010203</av:BackgroundColor></av:Dendrimer>");
             string strForeign = TempFile(".dmr");
             File.WriteAllText(strForeign, "<Dendrimer xmlns=\"AViD 1.0\"><Figure><Cube /></Figure><Dimension>ThreeDimensional</Dimension><BackgroundColor>ff000000</BackgroundColor></Dendrimer>");
             string strDamaged = TempFile(".dmr");
             File.WriteAllText(strDamaged, "not xml");
             WithForm(avid => {
                 Device device = Get<Device>(avid, "m_device");
+                Dendrimer prefixed = new Dendrimer(strPrefixed, device);
+                Assert.IsType<Stick>(Assert.IsType<Ball>(prefixed.Figure).Children.Single());
+                Assert.Equal(Dimension.TwoDimensional, prefixed.Dimension);
+                Assert.Equal(Color.FromArgb(255, 1, 2, 3).ToArgb(), prefixed.BackgroundColor.ToArgb());
                 Assert.Throws<FormatException>(() => new Dendrimer(strForeign, device));
                 Assert.Throws<System.Xml.XmlException>(() => new Dendrimer(strDamaged, device));
             });
@@ -205,6 +228,27 @@ namespace AViD.Tests
                     progressBar.ShowDialog(avid);
                 }
                 Assert.IsAssignableFrom<IOException>(failing.Exception);
+                Directory.CreateDirectory(strFile + ".missing");
+                using (ProgressBar progressBar = new ProgressBar(failing)) {
+                    Assert.Equal(DialogResult.OK, progressBar.ShowDialog(avid));
+                }
+                Assert.Null(failing.Exception);
+
+                // Abort on the form's thread while the worker waits there for its first screenshot.
+                string strAborted = TempFile(".gif");
+                AnimatedGifBuilder aborted = new AnimatedGifBuilder(strAborted, 12, 100, avid, Get<Camera>(avid, "m_CurrentCamera"));
+                aborted.Work();
+                System.Threading.Thread.Sleep(1000);
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                aborted.Abort();
+                Assert.True(watch.ElapsedMilliseconds < 2000);
+                Assert.True(aborted.IsWorking);
+                Assert.Throws<ArgumentException>(() => aborted.Work());
+                while (aborted.IsWorking && watch.ElapsedMilliseconds < 20000) { Application.DoEvents(); }
+                Assert.False(aborted.IsWorking);
+                using (Image gif = Image.FromFile(strAborted)) {
+                    Assert.Equal(ImageFormat.Gif, gif.RawFormat);
+                }
             });
             using (Image gif = Image.FromFile(strFile)) {
                 Assert.Equal(12, gif.GetFrameCount(FrameDimension.Time));
@@ -285,14 +329,22 @@ namespace AViD.Tests
         }
 
         [Fact]
-        public void SelectInTheView_ClickPicksTheCoreAndARectanglePicksWhatIsUnderIt()
+        public void SelectInTheView_PicksNothingWithoutAModelThenTheCoreAndWhatIsUnderARectangle()
         {
             WithForm(avid => {
-                Build(avid, "rbTetrahedral", 3);
-                Render(avid);
                 Control panel = Get<SplitContainer>(avid, "scControls").Panel2;
                 Point center = new Point(panel.Width / 2, panel.Height / 2);
                 avid.LeftMouseBehavior = AViD.MouseBehavior.Select;
+                Call(avid, "Dendrimer_MouseUp", panel, new MouseEventArgs(MouseButtons.Right, 1, center.X, center.Y, 0));
+                Assert.False(Get<ToolStripMenuItem>(avid, "tsmiHideBranch").Enabled);
+                Call(avid, "Dendrimer_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Call(avid, "Dendrimer_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+                Call(avid, "Dendrimer_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+                Call(avid, "Dendrimer_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+                Assert.Empty(SelectedFigures(avid));
+
+                Build(avid, "rbTetrahedral", 3);
+                Render(avid);
 
                 Call(avid, "Dendrimer_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
                 Call(avid, "Dendrimer_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
