@@ -115,7 +115,7 @@ namespace AViD.Tests
         }
 
         /// <summary>
-        /// Clicks the named button of the next message box that the action shows.
+        /// Clicks the named button of each dialog that the action shows.
         /// </summary>
         private static void Answer(string strButton, Action action)
         {
@@ -283,14 +283,10 @@ namespace AViD.Tests
                 List<bool> previewed = new List<bool>();
                 document.PrintPage += (sender, e) => previewed.Add(document.PrintController.IsPreview);
                 document.EndPrint += (sender, e) => avid.BeginInvoke(new Action(preview.Close));
-                EventHandler pressOk = (sender, e) => {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form != avid && form.AcceptButton != null);
-                    if (dialog != null) { dialog.AcceptButton.PerformClick(); }
-                };
-                Application.Idle += pressOk;
-                Get<ToolStripMenuItem>(avid, "tsmiPrintPreview").PerformClick();
-                Get<ToolStripMenuItem>(avid, "tsmiPrint").PerformClick();
-                Application.Idle -= pressOk;
+                Answer("OK", () => {
+                    Get<ToolStripMenuItem>(avid, "tsmiPrintPreview").PerformClick();
+                    Get<ToolStripMenuItem>(avid, "tsmiPrint").PerformClick();
+                });
                 Assert.Equal(new[] { true, false }, previewed);
             });
         }
