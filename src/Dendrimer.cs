@@ -158,18 +158,14 @@ namespace AViD
 			XmlElement xmlRoot = xmlDoc.DocumentElement;
 			
 			XmlElement xmlElem;
-			XmlNode xmlNode;
 			xmlRoot.AppendChild( xmlElem = xmlDoc.CreateElement( _XML_FIGURE, XML_NAMESPACE ) );
-			xmlNode = xmlElem;
-			Figure.Save( xmlNode );
+			Figure.Save( xmlElem );
 
 			xmlRoot.AppendChild( xmlElem = xmlDoc.CreateElement( _XML_DIMENSION, XML_NAMESPACE ) );
-			xmlNode = xmlElem;
-			xmlNode.InnerText = Dimension.ToString();
+			xmlElem.InnerText = Dimension.ToString();
 
 			xmlRoot.AppendChild( xmlElem = xmlDoc.CreateElement( _XML_BACKGROUND_COLOR, XML_NAMESPACE ) );
-			xmlNode = xmlElem;
-			xmlNode.InnerText = Utility.SaveColorToHex( BackgroundColor );
+			xmlElem.InnerText = Utility.SaveColorToHex( BackgroundColor );
 
 			return xmlDoc;
 		}
@@ -177,7 +173,6 @@ namespace AViD
 		private void _Load( XmlDocument xmlDoc, Device device )
 		{
 			XmlNode xmlNode;
-			XmlNode xmlChild;
 
 			try
 			{
@@ -201,11 +196,10 @@ namespace AViD
 
 			// Elements are looked up by local name and namespace, so a prefixed file reads the same.
 			xmlElem = xmlNode[_XML_FIGURE, XML_NAMESPACE];
-			xmlChild = xmlElem;
-			if( xmlElem != null && xmlChild.FirstChild != null )
+			if( xmlElem != null && xmlElem.FirstChild != null )
 			{
 				// Only the first child of Figure is loaded; it is the root of the figure tree.
-				m_Figure = Figure.LoadFigure( device, xmlChild.FirstChild );
+				m_Figure = Figure.LoadFigure( device, xmlElem.FirstChild );
 			}
 			else
 			{
@@ -213,12 +207,11 @@ namespace AViD
 			}
 
 			xmlElem = xmlNode[_XML_DIMENSION, XML_NAMESPACE];
-			xmlChild = xmlElem;
 			// IsDefined is case-sensitive while Parse ignores case, so only exact member names
 			// such as "ThreeDimensional" are accepted.
-			if( xmlElem != null && Enum.IsDefined( typeof( Dimension ), xmlChild.InnerText ) )
+			if( xmlElem != null && Enum.IsDefined( typeof( Dimension ), xmlElem.InnerText ) )
 			{
-				m_Dimension = (Dimension)Enum.Parse( typeof( Dimension ), xmlChild.InnerText, true );
+				m_Dimension = (Dimension)Enum.Parse( typeof( Dimension ), xmlElem.InnerText, true );
 			}
 			else
 			{
@@ -226,9 +219,8 @@ namespace AViD
 			}
 
 			xmlElem = xmlNode[_XML_BACKGROUND_COLOR, XML_NAMESPACE];
-			xmlChild = xmlElem;
 			Color backgroundColor;
-			if( xmlElem != null && Utility.LoadColorFromHex( xmlChild.InnerText, out backgroundColor ) )
+			if( xmlElem != null && Utility.LoadColorFromHex( xmlElem.InnerText, out backgroundColor ) )
 			{
 				BackgroundColor = backgroundColor;
 			}
