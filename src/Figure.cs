@@ -261,7 +261,7 @@ namespace AViD
         public bool FindFigure(Vector3 vecPosition, Vector3 vecDirection, out Figure figure)
         {
             // Test if current figure was selected
-            float fCurrentDistanceSquared;
+            float fCurrentDistance;
             // The figure itself can be picked only when it is drawn, was marked visible on the
             // last render and its Intersect reports a hit. The base Intersect always returns
             // false, so a type that does not override it is never picked itself, though its
@@ -272,21 +272,21 @@ namespace AViD
                 // The distance kept for comparison runs from the viewer to the figure's Position,
                 // not to the point where the ray hits it.
                 Vector3 vecDistance = Vector3.Subtract(vecPosition, this.Position);
-                fCurrentDistanceSquared = vecDistance.Length();
+                fCurrentDistance = vecDistance.Length();
             }
             else
             {
                 figure = null;
                 // With no hit on this figure, the starting distance is the largest float, so any
                 // child hit replaces it.
-                fCurrentDistanceSquared = float.MaxValue;
+                fCurrentDistance = float.MaxValue;
             }
 
             // Test if children were selected
             if (this.RenderFigure)
             {
                 Figure figureTemp;
-                float fNewDistanceSquared;
+                float fNewDistance;
                 // Children are searched only when this figure is drawn, matching Render, which
                 // skips the whole subtree of a figure whose RenderFigure is false.
                 foreach (Figure child in this.Children)
@@ -298,13 +298,13 @@ namespace AViD
                         // of these and this figure wins. For a viewer at the origin, this figure
                         // at (0,0,5) and a child's hit at (0,0,3), the child is returned. Ties
                         // keep the earlier candidate because the comparison is strict.
-                        fNewDistanceSquared = Vector3.Subtract(vecPosition, figureTemp.Position).Length();
+                        fNewDistance = Vector3.Subtract(vecPosition, figureTemp.Position).Length();
 
                         // Test if this is closest
-                        if ((figure == null) || (fNewDistanceSquared < fCurrentDistanceSquared))
+                        if ((figure == null) || (fNewDistance < fCurrentDistance))
                         {
                             figure = figureTemp;
-                            fCurrentDistanceSquared = fNewDistanceSquared;
+                            fCurrentDistance = fNewDistance;
                         }
                     }
                 }
