@@ -352,7 +352,7 @@ namespace AViD
             // With 20 frames and the loop at index 5, this sends 0.25.
             if (m_intNumberOfFrames > 0)
             {
-                dblPercentComplete = (double)m_intCurrentFrame / (double)m_intNumberOfFrames;
+                dblPercentComplete = (double)m_intCurrentFrame / m_intNumberOfFrames;
             }
             else
             {

@@ -100,7 +100,7 @@ namespace AViD
 				{
 					// Indexed by generation, so index 0 (the core ball) is never read as a length.
 					// Both arrays must hold MAX_NUMBER_OF_GENERATIONS + 1 entries.
-					m_arLengthMultipliers = new float[] { 1.00f, 1.00f, _RADIUS_OF_BALL_TWO_DIMENSIONAL, 0.30f, 0.12f, 0.05f, 0.03f };
+					m_arLengthMultipliers = new float[] { 1.00f, 1.00f, 0.75f, 0.30f, 0.12f, 0.05f, 0.03f };
 				}//if
 				else
 				{
@@ -323,20 +323,20 @@ namespace AViD
 			
 			protected void SendProgress()
 			{
-				double objProgress;
+				double dblProgress;
 				if( m_intTotalFiguresToCreate > 0 )
 				{
-					objProgress = ((double)m_intFiguresCreated) / (double)m_intTotalFiguresToCreate;
+					dblProgress = (double)m_intFiguresCreated / m_intTotalFiguresToCreate;
 				}//if
 				else
 				{
 					// An empty total counts as finished rather than dividing by zero.
-					objProgress = 1.00;
+					dblProgress = 1.00;
 				}//else
 
 				// Clamped to the range 0 to 1 in case the created count goes past the precomputed
 				// total.
-				OnProgress( new ProgressEventArgs( Math.Max( 0.00, Math.Min( objProgress, 1.00 ) ) ) );
+				OnProgress( new ProgressEventArgs( Math.Max( 0.00, Math.Min( dblProgress, 1.00 ) ) ) );
 			}//SendProgress
 
 			protected void OnProgress( ProgressEventArgs e )
@@ -665,7 +665,7 @@ namespace AViD
 			{
 				// Each channel is darkened by 50 and floored at 0, with alpha kept. For example,
 				// (200, 100, 30) becomes (150, 50, 0).
-				return Color.FromArgb( (int)color.A, Math.Max( color.R - _AMOUNT_OF_SHADOW_DARKNESS, 0 ), Math.Max( color.G - _AMOUNT_OF_SHADOW_DARKNESS, 0 ), Math.Max( color.B - _AMOUNT_OF_SHADOW_DARKNESS, 0 ) );
+				return Color.FromArgb( color.A, Math.Max( color.R - _AMOUNT_OF_SHADOW_DARKNESS, 0 ), Math.Max( color.G - _AMOUNT_OF_SHADOW_DARKNESS, 0 ), Math.Max( color.B - _AMOUNT_OF_SHADOW_DARKNESS, 0 ) );
 			}//GetShadowColor
 
 		#endregion Public Static Methods
