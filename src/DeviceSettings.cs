@@ -118,7 +118,7 @@ namespace AViD
 		{
 			get
 			{
-				return (DepthFormat)DepthFormat.Parse( typeof(DepthFormat), depthStencilList.SelectedItem.ToString() );
+				return (DepthFormat)Enum.Parse( typeof(DepthFormat), depthStencilList.SelectedItem.ToString() );
 			}
 			set
 			{
@@ -184,18 +184,18 @@ namespace AViD
 			backBufferList.SelectedIndex=0;
 			//Vertex Processing
 			vertexProcessingList.Items.Clear();
-			CreateFlags vertProcFlt = DeviceInfo.GetVertexProcessingFlags(DeviceType);
+			CreateFlags vertProcFlags = DeviceInfo.GetVertexProcessingFlags(DeviceType);
 			// Each capability is tested on its own, so the order of the Adds decides the default:
 			// hardware, then mixed, then software.
-			if( (vertProcFlt & CreateFlags.HardwareVertexProcessing) == CreateFlags.HardwareVertexProcessing )
+			if( (vertProcFlags & CreateFlags.HardwareVertexProcessing) == CreateFlags.HardwareVertexProcessing )
 			{
 				vertexProcessingList.Items.Add(CreateFlags.HardwareVertexProcessing.ToString());
 			}
-			if( (vertProcFlt & CreateFlags.MixedVertexProcessing) == CreateFlags.MixedVertexProcessing )
+			if( (vertProcFlags & CreateFlags.MixedVertexProcessing) == CreateFlags.MixedVertexProcessing )
 			{
 				vertexProcessingList.Items.Add(CreateFlags.MixedVertexProcessing.ToString());
 			}
-			if( (vertProcFlt & CreateFlags.SoftwareVertexProcessing) == CreateFlags.SoftwareVertexProcessing )
+			if( (vertProcFlags & CreateFlags.SoftwareVertexProcessing) == CreateFlags.SoftwareVertexProcessing )
 			{
 				vertexProcessingList.Items.Add(CreateFlags.SoftwareVertexProcessing.ToString());
 			}
@@ -203,7 +203,7 @@ namespace AViD
 
 
 			//Present Interval Array
-			PresentInterval m_valuesCombo = DeviceInfo.GetPresentIntervals(DeviceType);
+			PresentInterval presentIntervals = DeviceInfo.GetPresentIntervals(DeviceType);
 			//Present Intervals
 			presentIntervalList.Items.Clear();
 			// Clearing drops the designer's two placeholder entries. The list is Sorted, so index
@@ -212,7 +212,7 @@ namespace AViD
 			{
 				// This is a subset test on the bits, so any member whose bits all lie in the mask
 				// is listed, and a zero-valued member always passes.
-				if( (p & m_valuesCombo ) == p )
+				if( (p & presentIntervals ) == p )
 				{
 					presentIntervalList.Items.Add(p.ToString());
 				}
