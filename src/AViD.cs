@@ -1424,8 +1424,8 @@ namespace AViD
 
             m_blnVisible = true;
             m_device = null;
-            tbShowGenerations.Maximum = 6;
-            lblMaxGenerations.Text = 6.ToString();
+            tbShowGenerations.Maximum = DendrimerBuilder.MAX_NUMBER_OF_GENERATIONS;
+            lblMaxGenerations.Text = DendrimerBuilder.MAX_NUMBER_OF_GENERATIONS.ToString();
             m_lstSelectedFigures = new List<Figure>();
             m_dtmLastChangeOfSelectedFigures = System.DateTime.Now;
             m_intSelectedFigureColorIndex = 0;
@@ -2567,8 +2567,8 @@ namespace AViD
             this.cbxGeneration.DisplayMember = ListItemMembers.Display.ToString();
             this.cbxGeneration.ValueMember = ListItemMembers.Value.ToString();
             this.cbxGeneration.Items.Add(new ListItem<string, int>("-All-", -1));
-            // Generations 0 to 6 match the fixed trackbar maximum of 6 set in the constructor.
-            for (int i = 0; i <= 6; i++) {
+            // Generations 0 to MAX_NUMBER_OF_GENERATIONS match the trackbar maximum set in the constructor.
+            for (int i = 0; i <= DendrimerBuilder.MAX_NUMBER_OF_GENERATIONS; i++) {
                 this.cbxGeneration.Items.Add(new ListItem<string, int>(i.ToString(), i));
             }
             this.cbxGeneration.SelectedIndex = 0;
@@ -2789,7 +2789,6 @@ namespace AViD
             m_device.RenderState.MultiSampleAntiAlias = false;
 
             // Prepare the dictionary that will be used to house figures with unique colors
-            oldMaterials = new Material[allFigures.Length];
             lstClippedFigures = new Dictionary<Figure, bool>(allFigures.Length);
 
             // Prepare the black material to use for each figure
@@ -2884,18 +2883,18 @@ namespace AViD
 		{
 			DataTable dtOld = m_dtFigures;
 			m_dtFigures = new DataTable();
-			DataColumn dataColumn = m_dtFigures.Columns.Add(AViD.COLUMN_GENERATION, typeof(int));
-			DataColumn column = m_dtFigures.Columns.Add(AViD.COLUMN_TYPE, typeof(string));
-			DataColumn column1 = m_dtFigures.Columns.Add(AViD.COLUMN_COLOR, typeof(Bitmap));
-			DataColumn column2 = m_dtFigures.Columns.Add(AViD.COLUMN_FIGURE, typeof(Figure));
+			DataColumn generationColumn = m_dtFigures.Columns.Add(AViD.COLUMN_GENERATION, typeof(int));
+			DataColumn typeColumn = m_dtFigures.Columns.Add(AViD.COLUMN_TYPE, typeof(string));
+			DataColumn colorColumn = m_dtFigures.Columns.Add(AViD.COLUMN_COLOR, typeof(Bitmap));
+			DataColumn figureColumn = m_dtFigures.Columns.Add(AViD.COLUMN_FIGURE, typeof(Figure));
 			if (m_Dendrimer != null && m_Dendrimer.Figure != null) {
 				DataRow dataRow;
 				foreach (Figure figure in Figure.GetAllFigures(m_Dendrimer.Figure, false)) {
 					dataRow = m_dtFigures.NewRow();
-					dataRow[dataColumn] = figure.Generation;
-					dataRow[column] = figure.GetType().Name;
-					dataRow[column1] = Utility.CreateColorSwatch(figure.Material.Diffuse);
-					dataRow[column2] = figure;
+					dataRow[generationColumn] = figure.Generation;
+					dataRow[typeColumn] = figure.GetType().Name;
+					dataRow[colorColumn] = Utility.CreateColorSwatch(figure.Material.Diffuse);
+					dataRow[figureColumn] = figure;
 					m_dtFigures.Rows.Add(dataRow);
 				}
 			}
@@ -2986,9 +2985,8 @@ namespace AViD
                 // That's in the list of query figures and if it does, query the row
                 DataRow dr;
                 DataColumn dc = m_dtFigures.Columns[AViD.COLUMN_FIGURE];
-                Figure figure;
                 foreach (DataGridViewRow dgvRow in dgvFigureTable.Rows) {
-                    if (dgvRow.DataBoundItem is DataRowView dataRowView && (dr = dataRowView.Row) != null && dr[dc] is Figure dataFigure && dicFigures.ContainsKey(figure = dataFigure)) {
+                    if (dgvRow.DataBoundItem is DataRowView dataRowView && (dr = dataRowView.Row) != null && dr[dc] is Figure figure && dicFigures.ContainsKey(figure)) {
                         // Each matched figure is removed, so later rows skip it and the lookups
                         // shrink as matches are found.
                         dicFigures.Remove(figure);
@@ -3178,8 +3176,7 @@ namespace AViD
                 Rectangle rct = new Rectangle(pntTopLeft, new Size(pntBottomRight.X - pntTopLeft.X, pntBottomRight.Y - pntTopLeft.Y));
 
 				// Draw a transparent rectangle over the dendrimer
-				Color[] array = new Color[1] { m_Dendrimer.BackgroundColor };
-				ControlPaint.DrawFocusRectangle(g, rct, array[0], array[0]);
+				ControlPaint.DrawFocusRectangle(g, rct, m_Dendrimer.BackgroundColor, m_Dendrimer.BackgroundColor);
 			}
 		}
 
