@@ -109,16 +109,16 @@ namespace AViD
         {
             // A null string throws here. A string with other than exactly three comma-separated
             // parts fails below.
-            string[] vecFields = strVector.Split(new char[] { ',' });
+            string[] strFields = strVector.Split(new char[] { ',' });
 
             float fltX, fltY, fltZ;
-            if(vecFields.Length == 3)
+            if(strFields.Length == 3)
             {
                 // Invariant culture means the decimal point is always '.', which keeps it apart
                 // from the ',' field separator; "1.5, 2 ,-3" parses because each part is trimmed.
-                if(float.TryParse(vecFields[0].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out fltX) &&
-                    float.TryParse(vecFields[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out fltY) &&
-                     float.TryParse(vecFields[2].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out fltZ))
+                if(float.TryParse(strFields[0].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out fltX) &&
+                    float.TryParse(strFields[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out fltY) &&
+                     float.TryParse(strFields[2].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out fltZ))
                 {
                     vector = new Vector3(fltX, fltY, fltZ);
                     return true;
