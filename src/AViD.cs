@@ -1672,30 +1672,30 @@ namespace AViD
         {
             // The expand button's visibility is the collapse state, so one handler serves both
             // buttons.
-            bool blnExpandPaneOne = !this.btnExpand.Visible;
+            bool blnCollapsePaneOne = !this.btnExpand.Visible;
 
             // Toggle the visibility of the toggle menu buttons
-            this.btnExpand.Visible = blnExpandPaneOne;
-            this.btnCollapse.Visible = !blnExpandPaneOne;
+            this.btnExpand.Visible = blnCollapsePaneOne;
+            this.btnCollapse.Visible = !blnCollapsePaneOne;
 
             // Toggle the visibility of the panel
-            this.tcControls.Visible = !blnExpandPaneOne;
-            this.scControls.IsSplitterFixed = blnExpandPaneOne;
+            this.tcControls.Visible = !blnCollapsePaneOne;
+            this.scControls.IsSplitterFixed = blnCollapsePaneOne;
 
             // Toggle the size of panel one
-            if (blnExpandPaneOne) {
+            if (blnCollapsePaneOne) {
                 // The minimum size must drop to 0 first. A SplitContainer refuses a splitter
                 // distance below Panel1MinSize (181).
                 this.scControls.Panel1MinSize = 0;
                 // The current width is saved so expanding restores the user's own width, not the
                 // minimum.
-                m_intSizePanelSize = this.scControls.SplitterDistance;
+                m_intPanelOneSize = this.scControls.SplitterDistance;
                 // The collapsed panel is only as wide as the expand button plus its margins, for
                 // example 25 + 3 + 3 = 31 pixels.
                 this.scControls.SplitterDistance = this.btnExpand.Width + this.btnExpand.Margin.Left + this.btnExpand.Margin.Right;
             } else {
                 this.scControls.Panel1MinSize = AViD.MINIMUM_PANEL_ONE_SIZE;
-                this.scControls.SplitterDistance = m_intSizePanelSize;
+                this.scControls.SplitterDistance = m_intPanelOneSize;
             }
         }
 
@@ -2671,10 +2671,10 @@ namespace AViD
         /// <returns>Bitmap</returns>
         private Bitmap _GetScreenShot()
         {
-            using (Surface frontImage = m_device.GetBackBuffer(0, 0, BackBufferType.Mono)) {
+            using (Surface backBuffer = m_device.GetBackBuffer(0, 0, BackBufferType.Mono)) {
                 // The back buffer is copied out as a BMP stream, so the image holds the last
                 // rendered scene.
-                return Image.FromStream(SurfaceLoader.SaveToStream(ImageFileFormat.Bmp, frontImage)) as Bitmap;
+                return Image.FromStream(SurfaceLoader.SaveToStream(ImageFileFormat.Bmp, backBuffer)) as Bitmap;
             }
         }
 
@@ -3438,7 +3438,7 @@ namespace AViD
         private int m_intSelectedFigureColorIndex;
         private bool m_blnIncreaseSelectedFigureColor;
         private Color[] m_clrGenerationColors;
-        private int m_intSizePanelSize;
+        private int m_intPanelOneSize;
         #endregion
 
 		#endregion
