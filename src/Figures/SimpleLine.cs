@@ -182,20 +182,20 @@ namespace AViD.Figures
 		{
 			const string XML_NAMESPACE = "AViD 1.0";
 
-			XmlElement xmlStick = xmlDoc.CreateElement(XmlName, XML_NAMESPACE);
+			XmlElement xmlLine = xmlDoc.CreateElement(XmlName, XML_NAMESPACE);
 
 			XmlAttribute xmlAttr;
 
-			xmlStick.Attributes.Append(xmlAttr = xmlDoc.CreateAttribute(_XML_DIRECTION));
+			xmlLine.Attributes.Append(xmlAttr = xmlDoc.CreateAttribute(_XML_DIRECTION));
 			xmlAttr.InnerText = Utility.SaveVectorToString(Direction);
 
-			xmlStick.Attributes.Append(xmlAttr = xmlDoc.CreateAttribute(_XML_LENGTH));
+			xmlLine.Attributes.Append(xmlAttr = xmlDoc.CreateAttribute(_XML_LENGTH));
 			xmlAttr.InnerText = Length.ToString();
 
-			xmlStick.Attributes.Append(xmlAttr = xmlDoc.CreateAttribute(_XML_LINE_COLOR));
+			xmlLine.Attributes.Append(xmlAttr = xmlDoc.CreateAttribute(_XML_LINE_COLOR));
 			xmlAttr.InnerText = Utility.SaveColorToHex(Material.Diffuse);
 
-			return xmlStick;
+			return xmlLine;
 		}
 	}
 }
