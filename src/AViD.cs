@@ -2567,7 +2567,8 @@ namespace AViD
             this.cbxGeneration.DisplayMember = ListItemMembers.Display.ToString();
             this.cbxGeneration.ValueMember = ListItemMembers.Value.ToString();
             this.cbxGeneration.Items.Add(new ListItem<string, int>("-All-", -1));
-            // Generations 0 to MAX_NUMBER_OF_GENERATIONS match the trackbar maximum set in the constructor.
+            // Generations 0 to MAX_NUMBER_OF_GENERATIONS match the trackbar maximum set in the
+            // constructor.
             for (int i = 0; i <= DendrimerBuilder.MAX_NUMBER_OF_GENERATIONS; i++) {
                 this.cbxGeneration.Items.Add(new ListItem<string, int>(i.ToString(), i));
             }
